@@ -1,0 +1,189 @@
+using UnityEngine;
+
+[System.Serializable]
+public class load_game0 : MonoBehaviour
+{
+	public GUISkin guiskin;
+	public GUISkin guiskin_small;
+	public SimpleDictionary d=new SimpleDictionary();
+	
+	private string lev="";
+	
+	private Vector3 pos;
+	private Quaternion rot;
+	
+	private int cursave;
+	private string data="";
+	
+	private int ss;
+	
+	public GameObject cam_o;
+	public GameObject cam_n;
+	
+	public virtual  void  Start ()
+	{
+		// The slot label text comes from whatever Main loaded into d.
+		data=d.Get("data");
+	}
+	
+	public virtual  void  load ()
+	{
+	// Setting loadvis hides the slot button while loading goes on.
+	@global.loadvis=1;
+	int i=0;
+	print("butt");
+		d.Load("save["+i+"].ini");
+		// Replaces the working ctrl.ini with slot 0 so lever states and other keys match the save.
+		System.IO.File.Delete(Application.dataPath+"/ctrl.ini");
+		
+		System.IO.File.Copy(Application.dataPath+"/save["+i+"].ini",Application.dataPath+"/ctrl.ini");
+		
+		d.Load("ctrl.ini");
+		
+		
+		string egrf="";
+		egrf=d.Get("egrf");
+		float egrf_=0;
+		// float.Parse throws on a missing or badly formatted value and uses the current culture,
+		// so a file written with a different decimal separator fails.
+		egrf_=float.Parse(egrf);
+		@global.vita=egrf_;
+		
+		string batt="";
+		batt=d.Get("bttek");
+		float batt_=0;
+		batt_=float.Parse(batt);
+		// Counters are stored as floats and truncated toward zero when cast to int.
+		@global.battery=(int)batt_;
+		
+		string lucecam="";
+		lucecam=d.Get("lccmam");
+		float lucecam_=0;
+		lucecam_=float.Parse(lucecam);
+		@global.lucecam=(int)lucecam_;
+		
+		string hllcam="";
+		hllcam=d.Get("hllcma");
+		float hllcam_=0;
+		hllcam_=float.Parse(hllcam);
+		@global.hailaluce=(int)hllcam_;
+		
+		string pal="";
+		pal=d.Get("plsfgt");
+		float pal_=0;
+		pal_=float.Parse(pal);
+		@global.pala=(int)pal_;
+		
+		string phot="";
+		phot=d.Get("pohtpk");
+		float phot_=0;
+		phot_=float.Parse(phot);
+		@global.phot=(int)phot_;
+		
+		string kks="";
+		kks=d.Get("nkscp");
+		float kks_=0;
+		kks_=float.Parse(kks);
+		@global.keys=(int)kks_;
+		
+		// A negative stored key count is clamped to 0.
+		if(@global.keys<0)@global.keys=0;
+		
+		// Starts a frame counter; Update runs pos_cam two frames later, after this click's frame.
+		ss=1;
+
+
+	}
+	
+	public virtual  void  Update ()
+	{
+	// ss keeps counting after 3, so pos_cam runs exactly once.
+	if(ss>0)ss++;
+	if(ss==3)
+		pos_cam();
+	}
+	
+	
+	public virtual  void  pos_cam ()
+	{
+		string eee="";
+		string eee2="";
+		string eee3="";
+		eee=d.Get("cmp");
+		eee2=d.Get("cmr");
+		eee3=d.Get("cml");
+		
+		cam_o.SetActive(false);
+		cam_n.SetActive(true);
+		Vector3 pos2;
+		Quaternion rot2;
+		pos2=parseVector3(eee);
+		rot2=parseQuaternion(eee2);
+		CamSetLocation m;
+		
+		// Needs a Player-tagged object with CamSetLocation, or m is null.
+		m=GameObject.FindWithTag("Player").GetComponent("CamSetLocation") as CamSetLocation;
+		m.CamNextLocation=pos2;
+		// Keeps only rot2.y as a yaw angle, so this expects the saved quaternion's y to be in
+		// degrees.
+		m.CamNextRotation=Quaternion.Euler(0,rot2.y,0);
+		// Loads the saved scene named in cml with a fade; the player is placed at the stored pose
+		// when it arrives.
+		AutoFade.LoadLevel(eee3,1,2,Color.black);
+		
+		
+	}
+	
+	
+	
+	
+	
+	public virtual  void  OnGUI ()
+	{
+	// Shows the button only while nothing is loading and clicking is allowed.
+	if(ss==0 && @global.loadvis==0 && @global.canclick==0){
+		GUI.skin=guiskin;
+	if(GUI.Button(new Rect(Screen.width-600,300,500,40),"SAVE SLOT 1 :  "+data))
+		if(data!="empty") load();
+		}
+		
+	}
+	
+	
+	public virtual  Vector3  parseVector3 ( string sourceString )
+	{
+		string strippedString;
+		string[] arrayOfStrings;
+		Vector3 m_v3 = new Vector3();
+		// Drops the first and last characters, so "(1, 2, 3)" becomes "1, 2, 3", then splits on
+		// commas.
+		strippedString = sourceString.Substring(1,sourceString.Length-2);
+		arrayOfStrings = strippedString.Split(","[0]);
+		m_v3.x = float.Parse(arrayOfStrings[0]);
+		m_v3.y = float.Parse(arrayOfStrings[1]);
+		m_v3.z = float.Parse(arrayOfStrings[2]);
+		return m_v3;
+	}
+	
+	public virtual  Quaternion  parseQuaternion ( string sourceString )
+	{
+		string strippedString;
+		string[] arrayOfStrings;
+		Quaternion m_q = new Quaternion();
+		// Same format as parseVector3 but with four components, in x, y, z, w order.
+		strippedString = sourceString.Substring(1,sourceString.Length-2);
+		arrayOfStrings= strippedString.Split(","[0]);
+		m_q.x=float.Parse(arrayOfStrings[0]);
+		m_q.y=float.Parse(arrayOfStrings[1]);
+		m_q.z=float.Parse(arrayOfStrings[2]);
+		m_q.w=float.Parse(arrayOfStrings[3]);
+		return m_q;
+	}
+	
+	
+	public virtual  void  Main ()
+	{
+	// Runs before Start reads "data", so the label shows slot 0's content.
+	d.Load("save[0].ini");
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+
+[Serializable]
+public class move_vector3 : MonoBehaviour
+{
+
+	public GameObject obj;
+
+	public Vector3 movement;
+	public bool destroyafter;
+	public float time = 15;
+
+
+	/// <summary>
+	/// movement is added once per physics step, so speed depends on the fixed timestep.
+	/// </summary>
+	void FixedUpdate () { 
+
+		var order = true;
+		obj.transform.position += movement;
+
+
+		if (destroyafter == order) Destroy (obj, time);
+
+	}
+
+	public void Main()
+	{
+
+	}
+}

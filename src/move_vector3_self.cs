@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+
+[Serializable]
+public class move_vector3_self : MonoBehaviour
+{
+
+	public Vector3 movement;
+	public bool destroyafter;
+	public float time = 15;
+
+
+	/// <summary>
+	/// Moves itself by movement on every physics step.
+	/// </summary>
+	void FixedUpdate () { 
+
+		var order = true;
+		this.transform.position += movement;
+
+
+		if (destroyafter == order) Destroy (this.gameObject, time);
+
+	}
+
+	public void Main()
+	{
+
+	}
+}
