@@ -124,9 +124,8 @@ public class load_game0 : MonoBehaviour
 		// Needs a Player-tagged object with CamSetLocation, or m is null.
 		m=GameObject.FindWithTag("Player").GetComponent("CamSetLocation") as CamSetLocation;
 		m.CamNextLocation=pos2;
-		// Keeps only rot2.y as a yaw angle, so this expects the saved quaternion's y to be in
-		// degrees.
-		m.CamNextRotation=Quaternion.Euler(0,rot2.y,0);
+		// Keeps only the yaw of the saved rotation, so any tilt is dropped.
+		m.CamNextRotation=Quaternion.Euler(0,rot2.eulerAngles.y,0);
 		// Loads the saved scene named in cml with a fade; the player is placed at the stored pose
 		// when it arrives.
 		AutoFade.LoadLevel(eee3,1,2,Color.black);

@@ -123,9 +123,8 @@ public class load_game3 : MonoBehaviour
 		object autoFade = null;
 		autoFade = GameObject.FindWithTag("Player").GetComponent("CamSetLocation");
 		RuntimeServices.SetProperty(autoFade, "CamNextLocation", cp);
-		// Only a yaw is kept. The stored quaternion's y component is used as the Y angle in
-		// degrees, and any tilt is dropped.
-		RuntimeServices.SetProperty(autoFade, "CamNextRotation", Quaternion.Euler(0, cr.y, 0));
+		// Only the yaw of the stored rotation is kept, and any tilt is dropped.
+		RuntimeServices.SetProperty(autoFade, "CamNextRotation", Quaternion.Euler(0, cr.eulerAngles.y, 0));
 		// The fade and the level change start only after the camera target is set above.
 		AutoFade.LoadLevel(Cal, 1, 2, Color.black);
 	}
