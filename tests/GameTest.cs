@@ -25,6 +25,7 @@ public abstract class GameTest : IDisposable
 		global.battery = 7;
 		global.lucecam = global.hailaluce = global.pala = global.phot = global.keys = 0;
 		global.is_saving = global.loadvis = global.canclick = global.thingcrazy = global.thingcrazy2 = 0;
+		UnityEngine.Random.seed = 1;
 		Levels.Register();
 		Engine.RegisterLevel("other", () => { });
 	}
@@ -92,6 +93,8 @@ public abstract class GameTest : IDisposable
 	protected static string[] Texts { get { return Engine.gui.Select(r => r.text).ToArray(); } }
 
 	protected static string[] Buttons { get { return Engine.gui.Where(r => r.kind == "Button").Select(r => r.text).ToArray(); } }
+
+	protected static Texture[] Textures(int n) { return Enumerable.Range(0, n).Select(i => new Texture { name = "t" + i }).ToArray(); }
 
 	protected static AudioClip Clip(float length) { return new AudioClip("clip", length); }
 
