@@ -81,7 +81,7 @@ public abstract class GameTest : IDisposable
 		return player;
 	}
 
-	protected void Ctrl(params string[] lines) { File.WriteAllLines(Path.Combine(data, "ctrl.ini"), lines); }
+	protected void WriteCtrl(params string[] lines) { File.WriteAllLines(Path.Combine(data, "ctrl.ini"), lines); }
 
 	protected string Ctrl(string key)
 	{

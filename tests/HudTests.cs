@@ -11,7 +11,7 @@ public class HudTests : GameTest
 	[Fact]
 	public void Tab_lists_the_flagged_items_then_photon_cores_and_keys()
 	{
-		Ctrl("lpilfh=1", "e01vvsm=1", "pht2ct=1", "shpalcgy=0");
+		WriteCtrl("lpilfh=1", "e01vvsm=1", "pht2ct=1", "shpalcgy=0");
 		global.phot = 2;
 		global.keys = 3;
 		Player(typeof(inventory));
@@ -105,7 +105,7 @@ public class HudTests : GameTest
 	[Fact]
 	public void Crosshair_draws_the_dot_and_vitality_drives_blur_breath_regain_and_cap()
 	{
-		Ctrl("lpilfh=1", "greysshdd=1");
+		WriteCtrl("lpilfh=1", "greysshdd=1");
 		global.vita = 40;
 		Player(typeof(cursor_cs), typeof(MotionBlur), typeof(GrayscaleEffect));
 		Camera.main.GetComponent<GrayscaleEffect>().enabled = false;

@@ -10,7 +10,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void New_game_resets_ctrl_from_default_and_places_the_player_in_level1()
 	{
-		Ctrl("irnky1=1", "volume=0.2");
+		WriteCtrl("irnky1=1", "volume=0.2");
 		StartGame();
 		Assert.Equal("level1", Application.loadedLevelName);
 		Assert.Equal(File.ReadAllText(data + "/default.ini"), File.ReadAllText(data + "/ctrl.ini"));
@@ -139,7 +139,7 @@ public class MenuTests : GameTest
 	public void Pausing_applies_ctrl_settings_and_the_open_options_page_saves_them_every_31_calls()
 	{
 		StartGame();
-		Ctrl("bri=0.05", "quality=2", "volume=0.25");
+		WriteCtrl("bri=0.05", "quality=2", "volume=0.25");
 		Host.Press(KeyCode.Escape);
 		Assert.Equal(0.25f, AudioListener.volume);
 		Assert.Equal(2, QualitySettings.GetQualityLevel());
