@@ -7,8 +7,6 @@ using Xunit;
 
 public class DoorTests : GameTest
 {
-	static GameObject Found(string name) { return (GameObject)UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).FirstOrDefault(o => o.name == name); }
-
 	static T Pickup<T>(string name, Vector3 position, string keyid, string testo) where T : Component
 	{
 		T script = Box(name, position, 0.5f, typeof(T), typeof(AudioSource)).GetComponent<T>();

@@ -90,6 +90,9 @@ public abstract class GameTest : IDisposable
 		return d.Get(key);
 	}
 
+	/// <summary>The active object of that name, or null.</summary>
+	protected static GameObject Found(string name) { return (GameObject)UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).FirstOrDefault(o => o.name == name); }
+
 	protected static string[] Texts { get { return Engine.gui.Select(r => r.text).ToArray(); } }
 
 	protected static string[] Buttons { get { return Engine.gui.Where(r => r.kind == "Button").Select(r => r.text).ToArray(); } }
