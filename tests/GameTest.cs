@@ -70,6 +70,8 @@ public abstract class GameTest : IDisposable
 		return go;
 	}
 
+	protected static GameObject On(string name) { return Make(name, Vector3.zero); }
+
 	/// <summary>A Player with its camera, as the game's scripts expect them, at the origin looking along z.</summary>
 	protected static GameObject Player(params Type[] cameraComponents)
 	{

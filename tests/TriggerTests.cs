@@ -17,8 +17,6 @@ public class TriggerTests : GameTest
 		return script;
 	}
 
-	static GameObject On(string name) { return Make(name, Vector3.zero); }
-
 	[Fact]
 	public void Walk_in_triggers_save_their_flag_and_change_the_scene()
 	{
