@@ -26,7 +26,7 @@ public class ground_atc : MonoBehaviour
 		Vector3 p = transform.position;
 		// Keeps the starting offset, minus 0.3, above the sampled terrain height each frame after
 		// movement.
-		p.y = tt.SampleHeight ( transform.position )+(starty-val-0.3f);
+		p.y = tt.SampleHeight ( transform.position )+(initialval-0.3f);
 		transform.position = p;
 	}
 	
