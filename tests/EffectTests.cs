@@ -159,6 +159,7 @@ public class EffectTests : GameTest
 		Assert.True(crate.audio.isPlaying && crate.audio.clip == crate.sounds[0]);
 		Host.Click("Creak");
 		Assert.Equal(0.4f, creak.audio.pitch);
+		Assert.Equal(0.9f, creak.audio.volume, 2);
 		creak.transform.Rotate(0, 0.5f, 0);
 		Engine.Frame();
 		Assert.Equal(0.5f, creak.audio.volume, 2);

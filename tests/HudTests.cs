@@ -94,7 +94,9 @@ public class HudTests : GameTest
 		Assert.Equal(new[] { "Charging battery... 5/7" }, Labels);
 		Engine.Frames(41);
 		Assert.Equal(6, global.battery);
-		Engine.Frames(120);
+		Engine.Frames(99);
+		Assert.Equal(6, global.battery);
+		Engine.Frames(21);
 		Assert.Equal(7, global.battery);
 		Assert.Equal(new[] { "Battery is full." }, Labels);
 		Engine.Release(KeyCode.Mouse0);

@@ -14,6 +14,7 @@ public class StoryTests : GameTest
 		{
 			RuntimeServices.SetProperty(end, "EndClip" + n, new AudioClip("clip" + n, 60));
 			RuntimeServices.SetProperty(end, "anim" + n, "end" + n);
+			RuntimeServices.SetProperty(end, "second" + n, (float)n);
 		}
 		return end;
 	}
@@ -52,6 +53,10 @@ public class StoryTests : GameTest
 		Assert.Equal(start, Texts.Single());
 		Assert.Equal("clip" + n, end.audio.clip.name);
 		Assert.True(end.animation.IsPlaying("end" + n));
+		Engine.Frames(n * 50 - start.Length - 1);
+		Assert.Null(Found("AutoFade"));
+		Engine.Frames(2);
+		Assert.NotNull(Found("AutoFade"));
 	}
 
 	[Fact]

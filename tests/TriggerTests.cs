@@ -50,8 +50,10 @@ public class TriggerTests : GameTest
 		var thrower = Zone<throwto>("k9");
 		thrower.objs = new[] { Make("Ball", Vector3.zero, typeof(Rigidbody)) };
 		thrower.dir = new Vector3(2, 0, 0);
-		thrower.audio1 = thrower.audio2 = thrower.audio;
-		thrower.audio.clip = Clip(1);
+		thrower.audio1 = thrower.audio;
+		thrower.audio1.clip = Clip(1);
+		thrower.audio2 = Make("Scream", Vector3.zero, typeof(AudioSource)).audio;
+		thrower.audio2.clip = Clip(1);
 		var sound = Zone<play_sound>("k10");
 		sound.sounds = new[] { Clip(0.5f) };
 		var soundObject = Zone<play_sound_object>("k11");
@@ -87,7 +89,7 @@ public class TriggerTests : GameTest
 		Assert.True(stare.act.activeSelf && !stare.deact.activeSelf && stare.audio.isPlaying);
 		Host.Walk("Zone8");
 		Assert.Equal(10, thrower.objs[0].rigidbody.velocity.x, 3);
-		Assert.True(thrower.audio.isPlaying);
+		Assert.True(thrower.audio1.isPlaying && thrower.audio2.isPlaying);
 		Host.Walk("Zone9");
 		Assert.True(sound.audio.isPlaying);
 		Engine.Frames(30);
@@ -104,7 +106,7 @@ public class TriggerTests : GameTest
 	public void Flags_already_in_ctrl_restore_the_triggers_at_load_without_firing_them()
 	{
 		zones = 0;
-		WriteCtrl("k1=1", "k2=1", "k3=1", "k4=1", "k4ff=1", "k5=1");
+		WriteCtrl("k1=1", "k2=1", "k3=1", "k4=1", "k4ff=1", "k5=1", "an1=1", "an2=1");
 		global.keys = 1;
 		Player();
 		var key = Zone<pickup_key>("k1");
@@ -120,7 +122,14 @@ public class TriggerTests : GameTest
 		stare.act = Off("Act5");
 		stare.audio.clip = Clip(1);
 		stare.deact = On("Deact5");
+		var rings = Make("Rings", Vector3.zero, typeof(EntryZoneSwitch)).GetComponent<EntryZoneSwitch>();
+		rings.keyid1 = "an1";
+		rings.keyid2 = "an2";
+		rings.Answer1 = Off("Answer1");
+		rings.Answer2 = Off("Answer2");
+		rings.cuori = Off("Hearts");
 		Engine.Frames(2);
+		Assert.True(rings.Answer1.activeSelf && rings.Answer2.activeSelf && rings.cuori.activeSelf);
 		Assert.True(key == null && swap == null && activate.newo == null);
 		Assert.Equal(1, global.keys);
 		Assert.True(swap.newo.activeSelf && door.dooropen.activeSelf && stare.act.activeSelf);
