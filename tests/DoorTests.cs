@@ -195,6 +195,8 @@ public class DoorTests : GameTest
 		Assert.Equal("d", Application.loadedLevelName);
 		Engine.Frames(40);
 		Assert.StartsWith("Some time later...", Texts.Last());
+		Engine.Frames(300);
+		Assert.Equal("d", Application.loadedLevelName);
 		UntilLevel("e");
 		Engine.Frames(150);
 		Host.Walk("Handoff");

@@ -143,6 +143,11 @@ public class HudTests : GameTest
 		Assert.True(low.EffectObject.activeSelf);
 		Assert.False(low.gameObject.activeSelf);
 		Assert.Equal("1", Ctrl("lwvt1"));
+		Found("Damage").SetActive(false);
+		global.vita = 1.5f;
+		Engine.Frames(100);
+		Assert.Null(Found("AutoFade"));
+		global.vita = 1;
 		UntilLevel("gameover");
 		Engine.Frame();
 		Assert.Equal(100, global.vita);

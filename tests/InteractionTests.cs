@@ -1,4 +1,5 @@
 // Jobs 18 and 19: click interactions and placement puzzles.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -148,7 +149,7 @@ public class InteractionTests : GameTest
 
 		foreach (GameObject o in five) o.transform.position = new Vector3(50, 0, 0.5f);
 		Engine.Frame();
-		Assert.True(alien.act.activeSelf && alien == null && five[0] == null);
+		Assert.True(alien.act.activeSelf && alien == null && five.All(o => o == null));
 		Engine.Frame();
 		Assert.False(RenderSettings.fog);
 		Assert.Equal("1", Ctrl("al5"));
