@@ -287,7 +287,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time { get { return Engine.frame * 0.02f; } }
-		public static int frameCount { get { return Engine.frame; } }
 		public static float deltaTime { get { return 0.02f; } }
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float smoothDeltaTime { get { return 0.02f; } }
@@ -352,9 +351,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public static class Physics
@@ -383,7 +379,7 @@ namespace UnityEngine
 				}
 				if (enter < 0 || enter > exit || enter > best) continue;
 				best = enter;
-				hit = new RaycastHit { collider = c, distance = enter, point = ray.origin + ray.direction * enter };
+				hit = new RaycastHit { collider = c };
 			}
 			return hit.collider != null;
 		}

@@ -132,7 +132,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void Invoke(string methodName, float time) { Engine.invokes.Add((this, methodName, Time.time + time, Time.frameCount)); }
+		public void Invoke(string methodName, float time) { Engine.invokes.Add((this, methodName, Time.time + time, Engine.frame)); }
 		public static void print(object message) { Engine.Log(message); }
 	}
 
@@ -185,8 +185,6 @@ namespace UnityEngine
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
 			set { localRotation = (parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value).normalized; }
 		}
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Rotate(float x, float y, float z) { localRotation = (localRotation * Quaternion.Euler(x, y, z)).normalized; }
 		public void Rotate(Vector3 euler) { Rotate(euler.x, euler.y, euler.z); }
