@@ -256,7 +256,7 @@ namespace UnityEngine
 
 		internal static GameObject Copy(GameObject original, Transform parent)
 		{
-			var copy = new GameObject(parent == null ? original.name + "(Clone)" : original.name) { tag = original.tag, active = original.active };
+			var copy = new GameObject(parent == null ? original.name + "(Clone)" : original.name) { tag = original.tag, active = parent == null || original.active };
 			if (parent != null) copy.transform.parent = parent;
 			copy.transform.localPosition = original.transform.localPosition;
 			copy.transform.localRotation = original.transform.localRotation;

@@ -61,8 +61,6 @@ namespace UnityEngine
 		internal bool active = true, keep;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
