@@ -96,8 +96,8 @@ public class DoorTests : GameTest
 	{
 		WriteCtrl("irk=1");
 		Player();
-		Box("Door", new Vector3(0, 0, 2), 1, type, typeof(AudioSource)).GetComponent(type);
-		RuntimeServices.SetProperty(Found("Door").GetComponent(type), "keyid", type == typeof(door_level_key) ? "other" : "irk");
+		Component door = Box("Door", new Vector3(0, 0, 2), 1, type, typeof(AudioSource)).GetComponent(type);
+		RuntimeServices.SetProperty(door, "keyid", type == typeof(door_level_key) ? "other" : "irk");
 		Engine.Frame();
 		Host.Click("Door");
 		Engine.Frames(40);

@@ -175,6 +175,30 @@ public class TriggerTests : GameTest
 
 	static GameObject[] Offs(string name) { return new[] { Off(name) }; }
 
+	static KeyCountRevealer Count()
+	{
+		var count = Make("Count", Vector3.zero, typeof(KeyCountRevealer)).GetComponent<KeyCountRevealer>();
+		count.objs = Offs("Count1");
+		return count;
+	}
+
+	static check_4keys Four()
+	{
+		var four = Make("Four", Vector3.zero, typeof(check_4keys)).GetComponent<check_4keys>();
+		four.doordx = On("Door4");
+		return four;
+	}
+
+	static main_activ_ctrl MainCtrl()
+	{
+		var main = Make("Main", Vector3.zero, typeof(main_activ_ctrl)).GetComponent<main_activ_ctrl>();
+		main.phonesh1 = Off("Phone");
+		main.tombvolo = Off("Tombvolo");
+		main.tombvolosnd = Off("Tombsnd");
+		main.tombold = On("Tombold");
+		return main;
+	}
+
 	[Fact]
 	public void Saved_flags_show_and_hide_objects_when_the_scene_starts()
 	{
@@ -203,10 +227,8 @@ public class TriggerTests : GameTest
 		hut.ifnotkeyid = "f1";
 		hut.objs = Offs("Reveal2");
 		hut.hut = On("Hut2");
-		var count = Make("Count", Vector3.zero, typeof(KeyCountRevealer)).GetComponent<KeyCountRevealer>();
-		count.objs = Offs("Count1");
-		var four = Make("Four", Vector3.zero, typeof(check_4keys)).GetComponent<check_4keys>();
-		four.doordx = On("Door4");
+		var count = Count();
+		var four = Four();
 		var garage = Make("Garage", Vector3.zero, typeof(garage_activ)).GetComponent<garage_activ>();
 		garage.garo = On("Garo");
 		garage.garn = Off("Garn");
@@ -225,11 +247,7 @@ public class TriggerTests : GameTest
 		valve2.Pipe2 = Off("Q2");
 		var palace = Make("Palace", Vector3.zero, typeof(palace_f4_activ)).GetComponent<palace_f4_activ>();
 		palace.ke1 = Off("Ke1");
-		var main = Make("Main", Vector3.zero, typeof(main_activ_ctrl)).GetComponent<main_activ_ctrl>();
-		main.phonesh1 = Off("Phone");
-		main.tombvolo = Off("Tombvolo");
-		main.tombvolosnd = Off("Tombsnd");
-		main.tombold = On("Tombold");
+		var main = MainCtrl();
 		Engine.Frame();
 		GameObject[] shown = { list.objs[0], not.objs[0], unlocked.objs[0], reveal.objs[0], count.objs[0], reveal.hut, garage.garn, garage.genn, garage.blood,
 			gate.cancn, valve1.Pipe1, valve1.Pipe2, valve1.Pipe3, valve2.Pipe1, valve2.Pipe2, palace.ke1, main.phonesh1, main.tombvolo, main.tombvolosnd };
@@ -243,13 +261,9 @@ public class TriggerTests : GameTest
 	public void Pollers_see_flags_saved_later_and_the_photo_count_needs_three_and_kdchmm()
 	{
 		WriteCtrl("pht1cr=1", "pht2ct=1", "kdchmm=1");
-		var count = Make("Count", Vector3.zero, typeof(KeyCountRevealer)).GetComponent<KeyCountRevealer>();
-		count.objs = Offs("Count1");
-		var four = Make("Four", Vector3.zero, typeof(check_4keys)).GetComponent<check_4keys>();
-		four.doordx = On("Door4");
-		var main = Make("Main", Vector3.zero, typeof(main_activ_ctrl)).GetComponent<main_activ_ctrl>();
-		main.phonesh1 = Off("Phone");
-		main.tombvolo = main.tombvolosnd = main.tombold = On("Tomb");
+		var count = Count();
+		var four = Four();
+		var main = MainCtrl();
 		Engine.Frames(70);
 		Assert.False(count.objs[0].activeSelf || main.phonesh1.activeSelf);
 		Assert.True(four.doordx.activeSelf);
