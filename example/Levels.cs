@@ -92,6 +92,8 @@ public static class Levels
 		var loading = screen.GetComponent<load_screen>();
 		loading.neropix = Blank("black");
 		loading.img = Blank("loading");
+		loading.imgtexw = 512;
+		loading.imgtexh = 256;
 		var door = Box("Door", start + new Vector3(2, 0, 1.5f), typeof(door_level_key), typeof(AudioSource)).GetComponent<door_level_key>();
 		door.keyid = "irnky1";
 		door.level = "menu";

@@ -76,7 +76,7 @@ public class battery_charge : MonoBehaviour
 				}
 			}
 			testo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charging battery... ", (object)@global.battery), "/7");
-			if (testo != text)
+			if (testo != text && pp >= testo.Length)
 			{
 				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charging battery... ", (object)@global.battery), "/7");
 			}

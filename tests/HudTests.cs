@@ -90,10 +90,13 @@ public class HudTests : GameTest
 		Box("Charger", new Vector3(0, 0, 1.5f), 1, typeof(battery_charge), typeof(AudioSource));
 		Engine.Frame();
 		Engine.Press(KeyCode.Mouse0);
-		Engine.Frames(30);
+		Engine.Frames(3);
+		Assert.Equal(new[] { "Ch" }, Labels);
+		Engine.Frames(27);
 		Assert.Equal(new[] { "Charging battery... 5/7" }, Labels);
 		Engine.Frames(41);
 		Assert.Equal(6, global.battery);
+		Assert.Equal(new[] { "Charging battery... 6/7" }, Labels);
 		Engine.Frames(99);
 		Assert.Equal(6, global.battery);
 		Engine.Frames(21);

@@ -1,5 +1,6 @@
 // Jobs 1 to 5: new game, save, load, exit and the pause menu, played through the example's levels.
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -88,6 +89,8 @@ public class MenuTests : GameTest
 		// The key flag that pickup_key saved opens the door after the load.
 		Engine.Frames(100);
 		Host.Click("Door");
+		Rect loading = Engine.gui.Single(r => r.text == "loading").rect;
+		Assert.Equal(new[] { 704f, 412f, 512f, 256f }, new[] { loading.x, loading.y, loading.width, loading.height });
 		Assert.Equal(0, global.keys);
 		Assert.Equal("1", Ctrl("irnky1ff"));
 	}
