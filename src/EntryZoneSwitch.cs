@@ -13,9 +13,8 @@ public class EntryZoneSwitch : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Polled while the button is held, so the checks repeat every frame. Once Main counts both
-		// answers, clicks are ignored.
-		if(cc < 2 && Input.GetMouseButton(0))
+		// Checked once per click. Once Main counts both answers, clicks are ignored.
+		if(cc < 2 && Input.GetMouseButtonDown(0))
 		{
 			RaycastHit hit = new RaycastHit();
 			// The ray reaches only 1.6 units and must hit this object's own collider.

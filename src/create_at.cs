@@ -66,7 +66,7 @@ public class create_at : MonoBehaviour
 			transform.position = new Vector3(-(999), -(999), -(999));
 			
 			for(int i = 0; i < Extensions.get_length(objs); i++)
-				DestroyImmediate(objs[i], true);
+				DestroyImmediate(objs[i]);
 		}
 		
 		public virtual void Main()

@@ -30,14 +30,15 @@ public class footsteps : MonoBehaviour
 	public float soundEffectPitchRandomness=0.05f;	
 	
 	/// <summary>
-	/// Starts the step coroutine only on the first frame a movement button is held; isf 0 means no
-	/// coroutine is running, and letting go resets both the walk timer and isf.
+	/// Starts the step coroutine only on the first frame a movement button is held, after stopping
+	/// one that a quick release left waiting; letting go resets both the walk timer and isf.
 	/// </summary>
 	public virtual  void  Update ()
 	{
 	 if(Input.GetButton("Horizontal") || Input.GetButton("Vertical")) {
 		isPlayerWalking+=Time.deltaTime;
 		if(isf==0){ isf=1;
+		StopAllCoroutines();
 		StartCoroutine(foot());
 		}
 		}

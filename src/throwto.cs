@@ -39,16 +39,14 @@ public class throwto : MonoBehaviour
 			int index;
 			if (GetComponent<Collider>().bounds.Contains(Camera.main.transform.position))
 			{
-				if (maincam)
-				{
-					// With maincam set, the push points from the world origin toward the camera
-					// position, not toward the camera from the objects.
-					dir = Camera.main.transform.position;
-				}
 				for (index = 0; index < objs.Length; index++)
 				{
-					// Normalizing again on each pass changes nothing after the first; each object
-					// gets iforce (default 500) along a unit vector.
+					if (maincam)
+					{
+						// With maincam set, each object is pushed from where it is toward the camera.
+						dir = Camera.main.transform.position - objs[index].transform.position;
+					}
+					// Each object gets iforce (default 500) along a unit vector.
 					dir = dir.normalized;
 					objs[index].GetComponent<Rigidbody>().AddForce(dir * (float)iforce);
 				}

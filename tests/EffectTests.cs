@@ -134,7 +134,7 @@ public class EffectTests : GameTest
 		var steps = player.AddComponent<footsteps>();
 		player.AddComponent<AudioSource>();
 		player.AddComponent<AudioSource>();
-		steps.stepWood = new[] { new AudioClip("wood", 0.3f) };
+		steps.stepWood = new[] { new AudioClip("wood", 0.2f) };
 		Box("Floor", new Vector3(0, -0.5f, 0), 1).tag = "woodFloor";
 		Engine.Frame();
 		Engine.Press(KeyCode.W);
@@ -143,6 +143,17 @@ public class EffectTests : GameTest
 		Assert.True(steps.footSource1.isPlaying && steps.footSource1.clip.name == "wood");
 		Engine.Frames(25);
 		Assert.True(steps.footSource2.isPlaying);
+		Engine.Release(KeyCode.W);
+		Engine.Frame();
+		Engine.Press(KeyCode.W);
+		int steps1 = 0;
+		for (int i = 0; i < 250; i++)
+		{
+			bool was = steps.footSource1.isPlaying;
+			Engine.Frame();
+			if (steps.footSource1.isPlaying && !was) steps1++;
+		}
+		Assert.Equal(4, steps1);
 		Engine.Release(KeyCode.W);
 
 		var crate = Box("Crate", new Vector3(0, 0, 20), 1, typeof(collision), typeof(Rigidbody)).GetComponent<collision>();

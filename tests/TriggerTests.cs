@@ -61,6 +61,10 @@ public class TriggerTests : GameTest
 		soundObject.target.audio.clip = Clip(1);
 		var hide = Zone<sostituisci_obj_playerdex>("k12");
 		hide.newo = Off("N12");
+		var aim = Zone<throwto>("k13");
+		aim.maincam = true;
+		aim.objs = new[] { Make("Ball2", new Vector3(48, 0, 16), typeof(Rigidbody)) };
+		aim.audio1 = aim.audio2 = aim.audio;
 		Engine.Frame();
 
 		Host.Walk("Zone0");
@@ -90,6 +94,8 @@ public class TriggerTests : GameTest
 		Host.Walk("Zone8");
 		Assert.Equal(10, thrower.objs[0].rigidbody.velocity.x, 3);
 		Assert.True(thrower.audio1.isPlaying && thrower.audio2.isPlaying);
+		Host.Walk("Zone12");
+		Assert.Equal(-10, aim.objs[0].rigidbody.velocity.z, 3);
 		Host.Walk("Zone9");
 		Assert.True(sound.audio.isPlaying);
 		Engine.Frames(30);
@@ -106,7 +112,7 @@ public class TriggerTests : GameTest
 	public void Flags_already_in_ctrl_restore_the_triggers_at_load_without_firing_them()
 	{
 		zones = 0;
-		WriteCtrl("k1=1", "k2=1", "k3=1", "k4=1", "k4ff=1", "k5=1", "an1=1", "an2=1");
+		WriteCtrl("k1=1", "k2=1", "k3=1", "k4=1", "k4ff=1", "k5=1", "k6=1", "an1=1", "an2=1");
 		global.keys = 1;
 		Player();
 		var key = Zone<pickup_key>("k1");
@@ -122,6 +128,8 @@ public class TriggerTests : GameTest
 		stare.act = Off("Act5");
 		stare.audio.clip = Clip(1);
 		stare.deact = On("Deact5");
+		var create = Zone<create_at>("k6");
+		create.objs = new[] { Engine.Prefab(On("Crate")) };
 		var rings = Make("Rings", Vector3.zero, typeof(EntryZoneSwitch)).GetComponent<EntryZoneSwitch>();
 		rings.keyid1 = "an1";
 		rings.keyid2 = "an2";
@@ -131,6 +139,7 @@ public class TriggerTests : GameTest
 		Engine.Frames(2);
 		Assert.True(rings.Answer1.activeSelf && rings.Answer2.activeSelf && rings.cuori.activeSelf);
 		Assert.True(key == null && swap == null && activate.newo == null);
+		Assert.True(create.objs[0] != null && create.transform.position.x < -900);
 		Assert.Equal(1, global.keys);
 		Assert.True(swap.newo.activeSelf && door.dooropen.activeSelf && stare.act.activeSelf);
 		Assert.False(swap.Original.activeSelf || stare.deact.activeSelf || stare.audio.isPlaying);

@@ -170,6 +170,8 @@ namespace UnityEngine
 			return c;
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner) { coroutines.RemoveAll(c => ReferenceEquals(c.owner, owner)); }
+
 		static void Step(Coroutine c)
 		{
 			try
@@ -239,6 +241,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours())
 				if (Live(b)) Call(b, "OnLevelWasLoaded", Application.loadedLevel);
 		}
+
+		internal static bool InScene(Object obj) { return scene.Contains(obj is Component c ? c.gameObject : obj as GameObject); }
 
 		internal static void DestroyNow(Object obj)
 		{

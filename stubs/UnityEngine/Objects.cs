@@ -35,8 +35,9 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { if (obj != null) Engine.destroys.Add((obj, Time.time + t)); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
+		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
+		// As in Unity, an asset (here a prefab, an object outside the scene) is destroyed only when allowed.
+		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { if (allowDestroyingAssets || Engine.InScene(obj)) Engine.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object obj)
 		{
@@ -129,6 +130,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public void Invoke(string methodName, float time) { Engine.invokes.Add((this, methodName, Time.time + time, Engine.frame)); }
 		public static void print(object message) { Engine.Log(message); }
 	}
