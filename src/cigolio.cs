@@ -5,31 +5,17 @@ using UnityScript.Lang;
 public class cigolio : MonoBehaviour
 {
 #region Fields
-	//	NON-UPDATING FIELDS ::
-	
-	//	UPDATING FIELDS ::	
 		private Quaternion oldrot;
 		private float dif;
 		private int touched;
 		private float ang2;
-	
-	//	UNTYPED FIELDS ::
-	
 #endregion
 #region Methods
-	//	CREATE METHOD ::
-		public cigolio() 
-		{
-		}
-
-	//	EVENTS ::
-		//	START EVENTS ::
 		public virtual void Start()
 		{
 			ang2 = Quaternion.Angle(transform.rotation, transform.rotation);
 		}
 		
-		//	UPDATE EVENTS ::
 		public virtual void Update()
 		{
 			if(touched == 0 && Input.GetMouseButtonDown(0))
@@ -74,6 +60,5 @@ public class cigolio : MonoBehaviour
 		{
 			audio.pitch = 0.4f;
 		}
-	//	NON-UPDATE EVENTS ::		
 #endregion
 }

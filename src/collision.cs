@@ -5,25 +5,11 @@ using UnityScript.Lang;
 public class collision : MonoBehaviour
 {
 #region Fields
-	//	NON-UPDATING FIELDS ::
 		public AudioClip[] sounds;
 	
-	//	UPDATING FIELDS ::	
 		private int sc;
-	
-	//	UNTYPED FIELDS ::
-	
 #endregion
 #region Methods
-	//	CREATE METHOD ::
-		public collision() 
-		{
-		}
-
-	//	EVENTS ::
-		//	START EVENTS ::
-		
-		//	UPDATE EVENTS ::
 		public virtual void Update()
 		{
 			sc++;
@@ -49,6 +35,5 @@ public class collision : MonoBehaviour
 		public virtual void Main()
 		{
 		}
-	//	NON-UPDATE EVENTS ::		
 #endregion
 }

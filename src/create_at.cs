@@ -5,7 +5,6 @@ using UnityScript.Lang;
 public class create_at : MonoBehaviour
 {
 #region Fields
-	//	NON-UPDATING FIELDS ::
 		public GameObject[] objs;
 		public Vector3 pos;
 		public float rotationX;
@@ -14,24 +13,15 @@ public class create_at : MonoBehaviour
 		public string keyid;
 		public SimpleDictionary settings;
 	
-	//	UPDATING FIELDS ::	
 		private int fatto;
-	
-	//	UNTYPED FIELDS ::
-	
 #endregion
 #region Methods
-	//	CREATE METHOD ::
 		public create_at() 
 		{
 			keyid = string.Empty;
 			settings = new SimpleDictionary();
 		}
 
-	//	EVENTS ::
-		//	START EVENTS ::
-		
-		//	UPDATE EVENTS ::
 		public virtual void Update()
 		{
 			// fatto limits this to a single spawn. On the first frame the main camera is inside
@@ -76,6 +66,5 @@ public class create_at : MonoBehaviour
 			if(settings.Get(keyid) == "1")
 				onDestroy();
 		}
-	//	NON-UPDATE EVENTS ::		
 #endregion
 }

@@ -5,26 +5,18 @@ using UnityScript.Lang;
 public class cursor_cs : MonoBehaviour
 {
 #region Fields
-	//	NON-UPDATING FIELDS ::
 		public SimpleDictionary settings;
 		public Texture dot;
 	
-	//	UPDATING FIELDS ::	
 		private int cc;
 		private int tp;
-	
-	//	UNTYPED FIELDS ::
-	
 #endregion
 #region Methods
-	//	CREATE METHOD ::
 		public cursor_cs() 
 		{
 			settings = new SimpleDictionary();
 		}
 
-	//	EVENTS ::
-		//	START EVENTS ::
 		public virtual void Start()
 		{
 			if(settings.Get("greysshdd") == "1")
@@ -34,7 +26,6 @@ public class cursor_cs : MonoBehaviour
 			}
 		}
 		
-		//	UPDATE EVENTS ::
 		public virtual void Update()
 		{
 			Screen.lockCursor = true;
@@ -95,6 +86,5 @@ public class cursor_cs : MonoBehaviour
 		{
 			settings.Load("ctrl.ini");
 		}
-	//	NON-UPDATE EVENTS ::		
 #endregion
 }
