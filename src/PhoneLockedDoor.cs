@@ -93,7 +93,7 @@ public class PhoneLockedDoor : UnityEngine.MonoBehaviour {
             pp = 0;
         }
         if (show > 0) {
-            if (!(pp >= testo.Length)) text = Boo.Lang.Runtime.RuntimeServices.op_Addition(text, (object)testo[(int)pp]);
+            if (!(pp >= testo.Length)) text = Boo.Lang.Runtime.RuntimeServices.op_Addition(text, testo[(int)pp]);
             pp += 1;
         }
         // The level loads once show falls to 80, and never while vita is 0 or less.

@@ -75,10 +75,10 @@ public class battery_charge : MonoBehaviour
 					ch = 100;
 				}
 			}
-			testo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charging battery... ", (object)@global.battery), "/7");
+			testo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charging battery... ", @global.battery), "/7");
 			if (testo != text && pp >= testo.Length)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charging battery... ", (object)@global.battery), "/7");
+				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charging battery... ", @global.battery), "/7");
 			}
 		}
 		if (@global.battery == 7)

@@ -23,7 +23,7 @@ public class cigolio : MonoBehaviour
 				RaycastHit raycastHit = default(RaycastHit);
 				// Only a left click that hits this object's own collider within 3 units starts the
 				// sound, and touched never goes back to 0.
-				if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, ((float)3)) && raycastHit.collider == gameObject.collider)
+				if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, 3) && raycastHit.collider == gameObject.collider)
 				{
 					touched = 1;
 				}

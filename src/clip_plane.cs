@@ -17,7 +17,7 @@ public class clip_plane : MonoBehaviour
 		{
 			// This is set again every frame, so the far plane of the main camera keeps following
 			// clipDistance (default 50).
-			Camera.main.farClipPlane = ((float)clipDistance);
+			Camera.main.farClipPlane = clipDistance;
 		}
 		
 		public virtual void Main()

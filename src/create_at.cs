@@ -53,7 +53,7 @@ public class create_at : MonoBehaviour
 		{
 			fatto = 1;
 			
-			transform.position = new Vector3(-(999), -(999), -(999));
+			transform.position = new Vector3(-999, -999, -999);
 			
 			for(int i = 0; i < Extensions.get_length(objs); i++)
 				DestroyImmediate(objs[i]);

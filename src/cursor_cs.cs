@@ -46,11 +46,11 @@ public class cursor_cs : MonoBehaviour
 			
 			// At vita 100, blur is 0 and pitch is 0.5. At vita 40, blur is 0.6, volume is 0.33 and
 			// pitch is 1.1. Volume reaches 0 at vita 60.
-			motionBlur.blurAmount = (1 - (((float)@global.vita) / 100));
+			motionBlur.blurAmount = (1 - (@global.vita / 100));
 			
-			audio.volume = (1 - (((float)@global.vita) / 60));
+			audio.volume = (1 - (@global.vita / 60));
 			
-			audio.pitch = (1.5f - (((float)@global.vita) / 100));
+			audio.pitch = (1.5f - (@global.vita / 100));
 			
 			// Outside main_end3, vita regains 0.005 per frame, and the cap below clamps any
 			// overshoot to 100.
@@ -79,7 +79,7 @@ public class cursor_cs : MonoBehaviour
 		public virtual void OnGUI()
 		{
 			// This draws a 2×2 dot, and the -1 offset centres it on the screen.
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 1), (float)(Screen.height / 2 - 1), ((float)2), ((float)2)), dot);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - 1, Screen.height / 2 - 1, 2, 2), dot);
 		}
 		
 		public virtual void Main()

@@ -21,7 +21,7 @@ public class load_game_butt : global::UnityEngine.MonoBehaviour
 			hit = new global::UnityEngine.RaycastHit();
 			// Only clicks within 100 units from the main camera that hit this object's own
 			// collider count.
-			if (global::UnityEngine.Physics.Raycast(global::UnityEngine.Camera.main.ScreenPointToRay(global::UnityEngine.Input.mousePosition), out hit, 100) && hit.collider==((global::UnityEngine.Component)this).gameObject.collider)
+			if (global::UnityEngine.Physics.Raycast(global::UnityEngine.Camera.main.ScreenPointToRay(global::UnityEngine.Input.mousePosition), out hit, 100) && hit.collider==gameObject.collider)
 			{
 				global::UnityEngine.MonoBehaviour.print("hit");
 				// Resetting loadvis lets the slot buttons draw again after an earlier load hid

@@ -146,7 +146,7 @@ public class save_game : MonoBehaviour
 		//normal camera pos and rot read and write
 		store.Set("cmp", Camera.main.transform.position.ToString());
 		store.Set("cmr", Camera.main.transform.rotation.ToString());
-		store.Set("cml", Application.loadedLevelName.ToString());
+		store.Set("cml", Application.loadedLevelName);
 
 		store.Set("egrf", global.vita.ToString());
 		store.Set("bttek", global.battery.ToString());
@@ -155,7 +155,7 @@ public class save_game : MonoBehaviour
 		store.Set("plsfgt", global.pala.ToString());
 		store.Set("pohtpk", global.phot.ToString());
 		store.Set("nkscp", global.keys.ToString());
-		store.Set("data", System.DateTime.Now.ToString().ToString());
+		store.Set("data", System.DateTime.Now.ToString());
 
 		store.Save("ctrl.ini");
 

@@ -48,7 +48,7 @@ public class throwto : MonoBehaviour
 					}
 					// Each object gets iforce (default 500) along a unit vector.
 					dir = dir.normalized;
-					objs[index].GetComponent<Rigidbody>().AddForce(dir * (float)iforce);
+					objs[index].GetComponent<Rigidbody>().AddForce(dir * iforce);
 				}
 				// The flag is saved before fatto is set, so a reload runs onDestroy instead of
 				// throwing again.
