@@ -28,7 +28,6 @@ public class CabinetLockedDoor : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         if (UnityEngine.Input.GetMouseButtonDown(0)) {
             UnityEngine.RaycastHit hit;
-            hit = default(UnityEngine.RaycastHit);
             // Only a click whose ray hits this object's own collider within 1.8 units counts.
             if (UnityEngine.Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition), out hit, 1.8f) && hit.collider == gameObject.collider) {
                 Data.Load("ctrl.ini");
@@ -98,8 +97,7 @@ public class CabinetLockedDoor : UnityEngine.MonoBehaviour {
         }
         // The level loads once show falls to 80, and never while vita is 0 or less.
         if (show <= 80 && !(@global.vita <= 0) && go == 1) {
-            object camSetter = null;
-            camSetter = UnityEngine.GameObject.FindWithTag("Player").GetComponent("CamSetLocation");
+            object camSetter = UnityEngine.GameObject.FindWithTag("Player").GetComponent("CamSetLocation");
             Boo.Lang.Runtime.RuntimeServices.SetProperty(camSetter, "CamNextLocation", location);
             Boo.Lang.Runtime.RuntimeServices.SetProperty(camSetter, "CamNextRotation", UnityEngine.Quaternion.Euler(RotationX, RotationY, RotationZ));
             AutoFade.LoadLevel(level, 1f, 2f, UnityEngine.Color.black);

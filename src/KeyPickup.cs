@@ -28,12 +28,11 @@ public class KeyPickup : UnityEngine.MonoBehaviour {
         transform.position = new UnityEngine.Vector3(-100000f, -100000f, -100000f);
     }
     public virtual void Main() {
-        bool expected = true;
         Data.Load("ctrl.ini");
         if (Data.Get(keyid) == "1") {
             onDestroy();
             // A key already taken activates newo, which destroyimmediately then removes.
-            if (destroyimmediately == expected) UnityEngine.Object.Destroy(newo);
+            if (destroyimmediately) UnityEngine.Object.Destroy(newo);
         }
     }
 }

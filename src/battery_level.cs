@@ -164,18 +164,15 @@ public class battery_level : MonoBehaviour
 			@global.vita = 0;
 		}
 		GUI.skin = guiskin;
-		int num = UnityBuiltins.parseInt(@global.vita);
-		float num2 = 0.4f;
 		Color color = GUI.color;
-		color.a = num2;
+		color.a = 0.4f;
 		GUI.color = color;
 		// The icon is drawn at 40% opacity, or 20% while the light is off; the label is then drawn
 		// fully opaque.
 		if (@global.lucecam == 0)
 		{
-			float num3 = 0.2f;
 			Color color2 = GUI.color;
-			color2.a = num3;
+			color2.a = 0.2f;
 			GUI.color = color2;
 		}
 		if (@global.hailaluce == 1)
@@ -183,11 +180,10 @@ public class battery_level : MonoBehaviour
 			// tex is indexed by battery level, so it needs an entry for each level from 0 to 7.
 			GUI.DrawTexture(new Rect((Screen.width - 200), 55f, texw, texh), tex[@global.battery], ScaleMode.StretchToFill);
 		}
-		float num4 = 1f;
 		Color color3 = GUI.color;
-		color3.a = num4;
+		color3.a = 1f;
 		GUI.color = color3;
-		GUI.Label(new Rect((Screen.width - 165), 120f, 200f, 100f), RuntimeServices.op_Addition(num.ToString(), "%"));
+		GUI.Label(new Rect((Screen.width - 165), 120f, 200f, 100f), RuntimeServices.op_Addition(UnityBuiltins.parseInt(@global.vita).ToString(), "%"));
 	}
 
 	/// <summary>

@@ -88,8 +88,7 @@ public class door_level_key_zone : MonoBehaviour {
 			pp ++;
 		}
 		if (show <= 80 && @global.vita > 0 && go == 1){
-			CamSetLocation CamPosScript;
-			CamPosScript = GameObject.FindWithTag("Player").GetComponent<CamSetLocation>();
+			CamSetLocation CamPosScript = GameObject.FindWithTag("Player").GetComponent<CamSetLocation>();
 			CamPosScript.CamNextLocation = location;
 			CamPosScript.CamNextRotation = Quaternion.Euler(RotationX, RotationY, RotationZ);
 			AutoFade.LoadLevel (level,1,2,Color.black);

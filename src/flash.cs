@@ -9,8 +9,7 @@ public class flash : MonoBehaviour {
 public void  Update (){
  if(Random.Range(0,350) < 2){
   FlashLight.enabled = true;
-int sd = 1;
-sd = Random.Range(1, 4);
+int sd = Random.Range(1, 4);
 audio.clip = audiot[sd];
 if ( !audio.isPlaying ){
 audio.Play();

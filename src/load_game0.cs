@@ -30,61 +30,32 @@ public class load_game0 : MonoBehaviour
 	{
 	// Setting loadvis hides the slot button while loading goes on.
 	@global.loadvis=1;
-	int i=0;
 	print("butt");
-		d.Load("save["+i+"].ini");
+		d.Load("save["+cursave+"].ini");
 		// Replaces the working ctrl.ini with slot 0 so lever states and other keys match the save.
 		System.IO.File.Delete(Application.dataPath+"/ctrl.ini");
 		
-		System.IO.File.Copy(Application.dataPath+"/save["+i+"].ini",Application.dataPath+"/ctrl.ini");
+		System.IO.File.Copy(Application.dataPath+"/save["+cursave+"].ini",Application.dataPath+"/ctrl.ini");
 		
 		d.Load("ctrl.ini");
 		
 		
-		string egrf="";
-		egrf=d.Get("egrf");
-		float egrf_=0;
 		// float.Parse throws on a missing or badly formatted value and uses the current culture,
 		// so a file written with a different decimal separator fails.
-		egrf_=float.Parse(egrf);
-		@global.vita=egrf_;
+		@global.vita=float.Parse(d.Get("egrf"));
 		
-		string batt="";
-		batt=d.Get("bttek");
-		float batt_=0;
-		batt_=float.Parse(batt);
 		// Counters are stored as floats and truncated toward zero when cast to int.
-		@global.battery=(int)batt_;
+		@global.battery=(int)float.Parse(d.Get("bttek"));
 		
-		string lucecam="";
-		lucecam=d.Get("lccmam");
-		float lucecam_=0;
-		lucecam_=float.Parse(lucecam);
-		@global.lucecam=(int)lucecam_;
+		@global.lucecam=(int)float.Parse(d.Get("lccmam"));
 		
-		string hllcam="";
-		hllcam=d.Get("hllcma");
-		float hllcam_=0;
-		hllcam_=float.Parse(hllcam);
-		@global.hailaluce=(int)hllcam_;
+		@global.hailaluce=(int)float.Parse(d.Get("hllcma"));
 		
-		string pal="";
-		pal=d.Get("plsfgt");
-		float pal_=0;
-		pal_=float.Parse(pal);
-		@global.pala=(int)pal_;
+		@global.pala=(int)float.Parse(d.Get("plsfgt"));
 		
-		string phot="";
-		phot=d.Get("pohtpk");
-		float phot_=0;
-		phot_=float.Parse(phot);
-		@global.phot=(int)phot_;
+		@global.phot=(int)float.Parse(d.Get("pohtpk"));
 		
-		string kks="";
-		kks=d.Get("nkscp");
-		float kks_=0;
-		kks_=float.Parse(kks);
-		@global.keys=(int)kks_;
+		@global.keys=(int)float.Parse(d.Get("nkscp"));
 		
 		// A negative stored key count is clamped to 0.
 		if(@global.keys<0)@global.keys=0;
@@ -106,29 +77,23 @@ public class load_game0 : MonoBehaviour
 	
 	public virtual  void  pos_cam ()
 	{
-		string eee="";
-		string eee2="";
-		string eee3="";
-		eee=d.Get("cmp");
-		eee2=d.Get("cmr");
-		eee3=d.Get("cml");
+		string posText=d.Get("cmp");
+		string rotText=d.Get("cmr");
+		string levelText=d.Get("cml");
 		
 		cam_o.SetActive(false);
 		cam_n.SetActive(true);
-		Vector3 pos2;
-		Quaternion rot2;
-		pos2=parseVector3(eee);
-		rot2=parseQuaternion(eee2);
-		CamSetLocation m;
+		Vector3 pos2=parseVector3(posText);
+		Quaternion rot2=parseQuaternion(rotText);
 		
-		// Needs a Player-tagged object with CamSetLocation, or m is null.
-		m=GameObject.FindWithTag("Player").GetComponent("CamSetLocation") as CamSetLocation;
-		m.CamNextLocation=pos2;
+		// Needs a Player-tagged object with CamSetLocation, or camSetLocation is null.
+		CamSetLocation camSetLocation=GameObject.FindWithTag("Player").GetComponent("CamSetLocation") as CamSetLocation;
+		camSetLocation.CamNextLocation=pos2;
 		// Keeps only the yaw of the saved rotation, so any tilt is dropped.
-		m.CamNextRotation=Quaternion.Euler(0,rot2.eulerAngles.y,0);
+		camSetLocation.CamNextRotation=Quaternion.Euler(0,rot2.eulerAngles.y,0);
 		// Loads the saved scene named in cml with a fade; the player is placed at the stored pose
 		// when it arrives.
-		AutoFade.LoadLevel(eee3,1,2,Color.black);
+		AutoFade.LoadLevel(levelText,1,2,Color.black);
 		
 		
 	}
@@ -151,13 +116,11 @@ public class load_game0 : MonoBehaviour
 	
 	public virtual  Vector3  parseVector3 ( string sourceString )
 	{
-		string strippedString;
-		string[] arrayOfStrings;
 		Vector3 m_v3 = new Vector3();
 		// Drops the first and last characters, so "(1, 2, 3)" becomes "1, 2, 3", then splits on
 		// commas.
-		strippedString = sourceString.Substring(1,sourceString.Length-2);
-		arrayOfStrings = strippedString.Split(","[0]);
+		string strippedString = sourceString.Substring(1,sourceString.Length-2);
+		string[] arrayOfStrings = strippedString.Split(","[0]);
 		m_v3.x = float.Parse(arrayOfStrings[0]);
 		m_v3.y = float.Parse(arrayOfStrings[1]);
 		m_v3.z = float.Parse(arrayOfStrings[2]);
@@ -166,12 +129,10 @@ public class load_game0 : MonoBehaviour
 	
 	public virtual  Quaternion  parseQuaternion ( string sourceString )
 	{
-		string strippedString;
-		string[] arrayOfStrings;
 		Quaternion m_q = new Quaternion();
 		// Same format as parseVector3 but with four components, in x, y, z, w order.
-		strippedString = sourceString.Substring(1,sourceString.Length-2);
-		arrayOfStrings= strippedString.Split(","[0]);
+		string strippedString = sourceString.Substring(1,sourceString.Length-2);
+		string[] arrayOfStrings= strippedString.Split(","[0]);
 		m_q.x=float.Parse(arrayOfStrings[0]);
 		m_q.y=float.Parse(arrayOfStrings[1]);
 		m_q.z=float.Parse(arrayOfStrings[2]);

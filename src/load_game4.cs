@@ -38,52 +38,30 @@ public class load_game4 : MonoBehaviour
 		// Any nonzero loadvis hides every slot button, because each one needs loadvis==0. This
 		// blocks a second load while this one runs.
 		global.loadvis = 1;
-		int save = 4;
-		d.Load(new string(RuntimeServices.op_Addition(RuntimeServices.op_Addition("save[", save.ToString()), "].ini").ToCharArray()));
+		d.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("save[", cursave.ToString()), "].ini"));
 		// File.Copy throws if the target exists, so the old ctrl.ini is removed first. Delete does
 		// not throw when the file is absent.
-		File.Delete(new string(RuntimeServices.op_Addition(Application.dataPath, "/ctrl.ini").ToCharArray()));
-		File.Copy(new string(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.dataPath, "/save["), save.ToString()), "].ini").ToCharArray()), new string(RuntimeServices.op_Addition(Application.dataPath, "/ctrl.ini").ToCharArray()));
+		File.Delete(RuntimeServices.op_Addition(Application.dataPath, "/ctrl.ini"));
+		File.Copy(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.dataPath, "/save["), cursave.ToString()), "].ini"), RuntimeServices.op_Addition(Application.dataPath, "/ctrl.ini"));
 		//-----------------------------------------------
 		d.Load("ctrl.ini");
 		//vita//
-		string lifeText = d.Get("egrf");
-		float life = 0;
 		// Single.Parse throws on a missing or non-numeric value and uses the current culture,
 		// which affects the decimal separator. A bad entry stops the load at this point.
-		life = System.Single.Parse(lifeText);
-		global.vita = life;
+		global.vita = System.Single.Parse(d.Get("egrf"));
 		//batteria//
-		string batteryText = d.Get("bttek");
-		float batteryValue = 0;
-		batteryValue = System.Single.Parse(batteryText);
 		// The int cast truncates toward zero, so "3.7" becomes 3 and "-0.5" becomes 0.
-		global.battery = ((int)batteryValue);
+		global.battery = (int)System.Single.Parse(d.Get("bttek"));
 		//luce_camera//
-		string cameraLightText = d.Get("lccmam");
-		float cameraLight = 0;
-		cameraLight = System.Single.Parse(cameraLightText);
-		global.lucecam = ((int)cameraLight);
+		global.lucecam = (int)System.Single.Parse(d.Get("lccmam"));
 		//hai_luce//
-		string hasLightText = d.Get("hllcma");
-		float hasLight = 0;
-		hasLight = System.Single.Parse(hasLightText);
-		global.hailaluce = ((int)hasLight);
+		global.hailaluce = (int)System.Single.Parse(d.Get("hllcma"));
 		//pala
-		string shovelText = d.Get("plsfgt");
-		float shovel = 0;
-		shovel = System.Single.Parse(shovelText);
-		global.pala = ((int)shovel);
+		global.pala = (int)System.Single.Parse(d.Get("plsfgt"));
 		//pot
-		string photoText = d.Get("pohtpk");
-		float photo = 0;
-		photo = System.Single.Parse(photoText);
-		global.phot = ((int)photo);
+		global.phot = (int)System.Single.Parse(d.Get("pohtpk"));
 		//chiavi
-		string keysText = d.Get("nkscp");
-		float keyCount = 0;
-		keyCount = System.Single.Parse(keysText);
-		global.keys = ((int)keyCount);
+		global.keys = (int)System.Single.Parse(d.Get("nkscp"));
 		// The key count is clamped so it is never negative. For example, "-2" becomes 0.
 		if (global.keys<=0)
 		{
@@ -110,23 +88,19 @@ public class load_game4 : MonoBehaviour
 	
 	public virtual void pos_cam()
 	{
-		string Cap = string.Empty;
-		string Car = string.Empty;
-		string Cal = string.Empty;
-		Cap = d.Get("cmp");
-		Car = d.Get("cmr");
-		Cal = d.Get("cml");
+		string posText = d.Get("cmp");
+		string rotText = d.Get("cmr");
+		string levelText = d.Get("cml");
 		cam_o.SetActive(false);
 		cam_n.SetActive(true);
-		Vector3 cp = this.parseVector3(Cap);
-		Quaternion cr = this.parseQuaternion(Car);
-		object autoFade = null;
-		autoFade = GameObject.FindWithTag("Player").GetComponent("CamSetLocation");
-		RuntimeServices.SetProperty(autoFade, "CamNextLocation", cp);
+		Vector3 cp = this.parseVector3(posText);
+		Quaternion cr = this.parseQuaternion(rotText);
+		object camSetLocation = GameObject.FindWithTag("Player").GetComponent("CamSetLocation");
+		RuntimeServices.SetProperty(camSetLocation, "CamNextLocation", cp);
 		// Only the yaw of the stored rotation is kept, and any tilt is dropped.
-		RuntimeServices.SetProperty(autoFade, "CamNextRotation", Quaternion.Euler(0, cr.eulerAngles.y, 0));
+		RuntimeServices.SetProperty(camSetLocation, "CamNextRotation", Quaternion.Euler(0, cr.eulerAngles.y, 0));
 		// The fade and the level change start only after the camera target is set above.
-		AutoFade.LoadLevel(Cal, 1, 2, Color.black);
+		AutoFade.LoadLevel(levelText, 1, 2, Color.black);
 	}
 	
 	public virtual void OnGUI()
@@ -144,16 +118,12 @@ public class load_game4 : MonoBehaviour
 	
 	public virtual Vector3 parseVector3(string sourceString)
 	{
-		Vector3 vector;
-		vector = new Vector3();
-		UnityScript.Lang.Array temp_array = null;
-		temp_array = new UnityScript.Lang.Array();
-		string temp = null;
+		Vector3 vector = new Vector3();
 		// This strips the first and last characters, such as the brackets, before splitting. For
 		// example, "(1.0,2.0,3.0)" becomes "1.0,2.0,3.0". It needs at least three comma-separated
 		// parts.
-		temp = sourceString.Substring(1, sourceString.Length - 2);
-		temp_array = ((UnityScript.Lang.Array)(temp.Split(new char[]{','})));
+		string temp = sourceString.Substring(1, sourceString.Length - 2);
+		UnityScript.Lang.Array temp_array = temp.Split(new char[]{','});
 		vector.x = (RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{temp_array[0]}, typeof(MonoBehaviour))));
 		vector.y = (RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{temp_array[1]}, typeof(MonoBehaviour))));
 		vector.z = (RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{temp_array[2]}, typeof(MonoBehaviour))));
@@ -162,14 +132,10 @@ public class load_game4 : MonoBehaviour
 	
 	public virtual Quaternion parseQuaternion(string sourceString)
 	{
-		Quaternion temp_quat;
-		temp_quat = new Quaternion();
-		UnityScript.Lang.Array temp_array = null;
-		temp_array = new UnityScript.Lang.Array();
-		string temp = null;
+		Quaternion temp_quat = new Quaternion();
 		// Same format as parseVector3, but four parts are needed, read in the order x, y, z, w.
-		temp = sourceString.Substring(1, sourceString.Length - 2);
-		temp_array = ((UnityScript.Lang.Array)(temp.Split(new char[]{','})));
+		string temp = sourceString.Substring(1, sourceString.Length - 2);
+		UnityScript.Lang.Array temp_array = temp.Split(new char[]{','});
 		temp_quat.x = (RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{temp_array[0]}, typeof(MonoBehaviour))));
 		temp_quat.y = (RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{temp_array[1]}, typeof(MonoBehaviour))));
 		temp_quat.z = (RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{temp_array[2]}, typeof(MonoBehaviour))));

@@ -18,7 +18,6 @@ public class load_game_butt : global::UnityEngine.MonoBehaviour
 		if (global::UnityEngine.Input.GetMouseButtonDown(0))
 		{
 			global::UnityEngine.RaycastHit hit;
-			hit = new global::UnityEngine.RaycastHit();
 			// Only clicks within 100 units from the main camera that hit this object's own
 			// collider count.
 			if (global::UnityEngine.Physics.Raycast(global::UnityEngine.Camera.main.ScreenPointToRay(global::UnityEngine.Input.mousePosition), out hit, 100) && hit.collider==gameObject.collider)

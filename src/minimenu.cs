@@ -458,8 +458,7 @@ public class minimenu : MonoBehaviour
 
 	public void GetObjectStats(object obj)
 	{
-		Component[] filters = null;
-		filters = ((GameObject)obj).GetComponentsInChildren(typeof(MeshFilter));
+		Component[] filters = ((GameObject)obj).GetComponentsInChildren(typeof(MeshFilter));
 		foreach(MeshFilter f in filters)
 		{
 			// triangles holds three indices per triangle, so 36 indices count as 12 triangles.

@@ -18,11 +18,10 @@ public class move_vector3 : MonoBehaviour
 	/// </summary>
 	void FixedUpdate () { 
 
-		var order = true;
 		obj.transform.position += movement;
 
 
-		if (destroyafter == order) Destroy (obj, time);
+		if (destroyafter) Destroy (obj, time);
 
 	}
 

@@ -20,12 +20,11 @@ public class move_vector3_limited : MonoBehaviour
 	/// </summary>
 	void FixedUpdate () { 
 
-		var order = true;
 		if (time > 0) obj.transform.position += movement;
 
 		time--;
 
-		if (destroyafter == order) Destroy (obj, timedex);
+		if (destroyafter) Destroy (obj, timedex);
 
 	}
 

@@ -16,11 +16,10 @@ public class move_vector3_self : MonoBehaviour
 	/// </summary>
 	void FixedUpdate () { 
 
-		var order = true;
 		this.transform.position += movement;
 
 
-		if (destroyafter == order) Destroy (this.gameObject, time);
+		if (destroyafter) Destroy (this.gameObject, time);
 
 	}
 

@@ -49,14 +49,12 @@ public class obj_activate : MonoBehaviour
 	{
 
 
-		bool order = true;
-
 		store.Load("ctrl.ini");
 		// A keyid already set to "1" in ctrl.ini replays activation at load. With
 		// destroyimmediately set, newo is destroyed instead of being kept.
 		if(store.Get(keyid)=="1"){
 		onDestroy();
-		if 	(destroyimmediately == order) Destroy(newo);
+		if 	(destroyimmediately) Destroy(newo);
 	}
 
 

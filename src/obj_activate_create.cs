@@ -44,12 +44,10 @@ public class obj_activate_create : MonoBehaviour
 	{
 
 
-		bool order = true;
-
 		store.Load("ctrl.ini");
 		if(store.Get(keyid)=="1"){
 		onDestroy();
-		if 	(destroyimmediately == order) Destroy(newo);
+		if 	(destroyimmediately) Destroy(newo);
 	}
 
 

@@ -20,12 +20,8 @@ public class read_note : MonoBehaviour
 	public virtual void Start()
 	{
 		cm = GameObject.FindWithTag("Player");
-		string s;
-		int i = 0;
-		string[] arr = testo;
-		for (int len = arr.Length; i < len; i++)
+		foreach (string s in testo)
 		{
-			s = arr[i];
 			// Each entry of testo becomes one line; an empty array leaves text empty.
 			text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(s, "\n"));
 		}

@@ -160,7 +160,7 @@ public class say_text_end : MonoBehaviour
 			{
 				// Decrements by one; the countdown begins only after every character of testo is
 				// typed.
-				show = show = show - 1;
+				show = show - 1;
 			}
 		}
 

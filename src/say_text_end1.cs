@@ -31,7 +31,7 @@ public class say_text_end1 : MonoBehaviour
 		{
 			if (!(pp < testo.Length))
 			{
-				show = show = show - 1;
+				show = show - 1;
 			}
 		}
 

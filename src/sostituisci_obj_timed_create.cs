@@ -24,13 +24,12 @@ public class sostituisci_obj_timed_create : MonoBehaviour
 	}
 	public virtual void onDestroy() 
 	{ 
-		bool tr = true;
 		fatto = 1; 	
 		Original.SetActive(false); 
 		newo.SetActive(true); 
 		// Without destroyafter the object stays, and the swap repeats every fixed step while time
 		// is at or below zero.
-		if(destroyafter == tr) UnityEngine.Object.Destroy(gameObject);
+		if(destroyafter) UnityEngine.Object.Destroy(gameObject);
 	}
 	public virtual void Main()
 	{
