@@ -7,14 +7,14 @@ public class PlayerSwapTimer : MonoBehaviour {
 	public int time;
 	public int timeact;
 	private int fatto=0;
-	private GameObject cs;
+	private GameObject player;
 	
 	public void FixedUpdate() {
-		// The first physics step hides the player; cs keeps it, since FindWithTag skips inactive
-		// objects.
+		// The first physics step hides the player and keeps it in player, since FindWithTag skips
+		// inactive objects.
 		if (fatto==0) {
-			cs=GameObject.FindWithTag("Player");
-			cs.SetActive(false);
+			player=GameObject.FindWithTag("Player");
+			player.SetActive(false);
 			fatto=1;
 		}
 		// Both counters tick once per physics step, and each action fires only on the step its
@@ -25,9 +25,9 @@ public class PlayerSwapTimer : MonoBehaviour {
 			newo.SetActive(true);
 			}
 		if (timeact==0) {
-			cs.SetActive(true);
-			cs.transform.position=this.transform.position;
-			cs.transform.rotation=this.transform.rotation;
+			player.SetActive(true);
+			player.transform.position=this.transform.position;
+			player.transform.rotation=this.transform.rotation;
 			this.gameObject.SetActive(false);
 			Camera.main.GetComponent<AudioListener>().enabled=true;
 		}

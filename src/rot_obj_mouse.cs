@@ -16,9 +16,9 @@ public class rot_obj_mouse : MonoBehaviour
 		object_pos = Camera.main.WorldToScreenPoint(target.position);
 		mouse_pos.x = mouse_pos.x - object_pos.x;
 		mouse_pos.y = mouse_pos.y - object_pos.y;
-		// 57.29578 converts radians to degrees; for example, a mouse straight above the target
+		// Rad2Deg converts radians to degrees; for example, a mouse straight above the target
 		// gives 90.
-		angle = Mathf.Atan2(mouse_pos.y, mouse_pos.x) * 57.29578f;
+		angle = Mathf.Atan2(mouse_pos.y, mouse_pos.x) * Mathf.Rad2Deg;
 		transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
 	}
 
