@@ -30,11 +30,11 @@ public class minimenu : MonoBehaviour
 	private float startTime = 1.0f;
 
 	/// <summary>
-	/// Brightness is kept as text because it is written to ctrl.ini under "bri" as is; colc is its
-	/// parsed value.
+	/// Brightness is kept as text because it is written to ctrl.ini under "bri" as is; brightness is
+	/// its parsed value.
 	/// </summary>
-	private string ccc = "0.0";
-	private float colc;
+	private string brightnessText = "0.0";
+	private float brightness;
 
 
 
@@ -70,7 +70,7 @@ public class minimenu : MonoBehaviour
 
 	public minimenu()
 	{
-		colc = float.Parse(ccc);
+		brightness = float.Parse(brightnessText);
 	}
 
 	public void OnPostRender() {
@@ -240,7 +240,7 @@ public class minimenu : MonoBehaviour
 		if((step > 30)){
 		SettingsStore.Load("ctrl.ini");
 
-		SettingsStore.Set("bri", ccc);
+		SettingsStore.Set("bri", brightnessText);
 		SettingsStore.Set("quality", QualitySettings.GetQualityLevel().ToString());
 		SettingsStore.Set("volume", AudioListener.volume.ToString());
 
@@ -304,12 +304,12 @@ public class minimenu : MonoBehaviour
 
 
 
-		// The slider round-trips through the string so that ccc always holds what will be saved.
-		// The range is 0 to 0.1, so 0.05 sets the ambient light to gray (0.05,0.05,0.05).
-		ccc = (GUILayout.HorizontalSlider(float.Parse(ccc), 0, 0.1f)).ToString();
-		colc = float.Parse(ccc);
+		// The slider round-trips through the string so that brightnessText always holds what will be
+		// saved. The range is 0 to 0.1, so 0.05 sets the ambient light to gray (0.05,0.05,0.05).
+		brightnessText = (GUILayout.HorizontalSlider(float.Parse(brightnessText), 0, 0.1f)).ToString();
+		brightness = float.Parse(brightnessText);
 
-		RenderSettings.ambientLight = new Color(colc, colc, colc);	
+		RenderSettings.ambientLight = new Color(brightness, brightness, brightness);	
 
 	}
 	public void StatControl()
@@ -524,7 +524,7 @@ public class minimenu : MonoBehaviour
 		// Writes the current brightness, quality and volume to ctrl.ini on every resume.
 		SettingsStore.Load("ctrl.ini");
 
-		SettingsStore.Set("bri", ccc);
+		SettingsStore.Set("bri", brightnessText);
 		SettingsStore.Set("quality", QualitySettings.GetQualityLevel().ToString());
 		SettingsStore.Set("volume", AudioListener.volume.ToString());
 
@@ -546,9 +546,9 @@ public class minimenu : MonoBehaviour
 
 	public void Main()
 	{
-		// Restores the saved brightness text. Later parses of ccc depend on "bri" holding a
-		// number.
+		// Restores the saved brightness text. Later parses of brightnessText depend on "bri"
+		// holding a number.
 		SettingsStore.Load("ctrl.ini");
-		ccc = SettingsStore.Get("bri");
+		brightnessText = SettingsStore.Get("bri");
 	}
 }
